@@ -48,8 +48,7 @@ namespace MSGraphSDKConsoleApp
         {
             string[] Scopes = { "User.Read" };
             AuthenticationResult authResult =  await clientApp.AcquireTokenAsync(Scopes);
-            var token = authResult.AccessToken;
-            return token;
+            return authResult.AccessToken;
         }
 
     }
